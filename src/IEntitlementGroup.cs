@@ -10,7 +10,6 @@ using System.Security.Cryptography.X509Certificates;
 using log4net;
 using Unity.Licensing.EntitlementContext;
 using Unity.Licensing.EntitlementResolver.License.Xml.Schema;
-using Unity.Licensing.EntitlementResolver.Platform;
 using Unity.Licensing.EntitlementResolver.Xml;
 using Entitlement = Unity.Licensing.EntitlementResolver.License.Entitlement;
 

@@ -277,14 +277,14 @@ namespace Unity.Licensing.EntitlementResolver.LegacyLicense
         }
 
         /// <summary>
-        /// Replaces five entity names in the text, &amp;amp; first; e.g. a&amp;amp;b&amp;gt;c
-        /// becomes a&amp;b&gt;c.
+        /// Replaces five entity names in the text, &amp;amp; last so that its output is not read
+        /// again; e.g. a&amp;amp;b&amp;gt;c becomes a&amp;b&gt;c.
         /// </summary>
         internal static string FormatXmlUnEscape(string encoded) => encoded
-            .Replace("&amp;", "&")
             .Replace("&lt;", "<")
             .Replace("&gt;", ">")
             .Replace("&apos;", "'")
-            .Replace("&quot;", "\"");
+            .Replace("&quot;", "\"")
+            .Replace("&amp;", "&");
     }
 }
