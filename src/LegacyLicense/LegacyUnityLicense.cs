@@ -215,8 +215,7 @@ namespace Unity.Licensing.EntitlementResolver.LegacyLicense
             {
                 var historyBuffer = Convert.FromBase64String(serialNumberValue!);
                 var validHistoryBuffer = historyBuffer.Skip(4).ToArray();
-                var serialNumber = Encoding.UTF8.GetString(validHistoryBuffer);
-                SerialNumber = serialNumber;
+                SerialNumber = Encoding.UTF8.GetString(validHistoryBuffer);
             }
         }
 
