@@ -213,9 +213,9 @@ namespace Unity.Licensing.EntitlementResolver.LegacyLicense
             // UTF-8. With no DeveloperData element or an empty Value, SerialNumber stays null.
             if (!string.IsNullOrEmpty(serialNumberValue))
             {
-                var historyBuffer = Convert.FromBase64String(serialNumberValue!);
-                var validHistoryBuffer = historyBuffer.Skip(4).ToArray();
-                SerialNumber = Encoding.UTF8.GetString(validHistoryBuffer);
+                var developerDataBytes = Convert.FromBase64String(serialNumberValue!);
+                var serialNumberBytes = developerDataBytes.Skip(4).ToArray();
+                SerialNumber = Encoding.UTF8.GetString(serialNumberBytes);
             }
         }
 
